@@ -31,6 +31,10 @@ public class BabyTests
             Assert.Equal("german", Baby.language);
             Assert.Equal(Application.ProductVersion, Baby.config.release);
             Assert.Equal(Application.StartupPath, Baby.config.flow_path);
+
+            File.WriteAllText(filename, "");
+            Baby.Load();
+            Assert.Equal("german", Baby.language);
         }
         finally
         {

@@ -73,7 +73,7 @@ namespace FlowStudio
                 string buf = file.ReadToEnd();
                 file.Close();
 
-                config = JsonConvert.DeserializeObject<_config_info>(buf);
+                config = JsonConvert.DeserializeObject<_config_info>(buf) ?? config;
                 config.release = Application.ProductVersion;
                 if (Directory.Exists(config.flow_path) == false)
                 {
